@@ -18,7 +18,7 @@ namespace GaldaFen.Recommendation.ServiceClient
         }
         
         public ProductItem(Guid pid, decimal recommendationIndex)
-            : this(pid, 1, recommendationIndex)
+            : this(pid, ProductTypes.Sale, recommendationIndex)
         {
         }
 
