@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using DraririxKernel.Dataspace;
 
@@ -9,9 +8,7 @@ namespace GaldaFen.Recommendation.ServiceClient.ConfigurationService
         #region .CTOR
         public CsvConfigurationProvider(string csvPath)
         {
-            IEnumerable<DataPoint> dps = DataHelper.ReadCsv(csvPath);
-            DataPoint[] datapointsArray = dps as DataPoint[] ?? dps.ToArray();
-            PrepareConfiguration(datapointsArray.ToList());
+            PrepareConfiguration(DataHelper.ReadCsv(csvPath).ToList());
         }
         #endregion
     }

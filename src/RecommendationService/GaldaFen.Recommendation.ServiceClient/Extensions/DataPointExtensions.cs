@@ -86,8 +86,7 @@ namespace GaldaFen.Recommendation.ServiceClient.Extensions
 
         public static string LastProductName(this DataPoint dp)
         {
-            string value = Convert.ToString(dp[PandaDataFields.LastProductName]);
-            return value;
+            return Convert.ToString(dp[PandaDataFields.LastProductName]);
         }
 
         public static DataPoint LastProductName(this DataPoint dp, string productName)
